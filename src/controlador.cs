@@ -34,8 +34,7 @@ public class controlador : MonoBehaviour {
 		controller=false;
 		dobrarAgulo = 0;
 
-		Transform novotrans = null;
-		novotrans = this.transform.FindChild ("metarig");
+		Transform novotrans = this.transform.FindChild ("metarig");
 
 		if (novotrans == null)
 		{
