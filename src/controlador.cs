@@ -137,8 +137,8 @@ public class controlador : MonoBehaviour {
 		if (dobrarAgulo < -4) {
 			return;
 		}
-		// dobrarAgulo grows each call and is added on top of the current angle, so the femur turns
-		// faster each frame: 0.1, 0.2, 0.3 degrees and so on.
+		// dobrarAgulo falls by 0.1 each call and is added on top of the current angle, so the femur
+		// turns faster each frame: -0.1, -0.2, -0.3 degrees and so on.
 		dobrarAgulo -= .1f;
 
 		Vector3 angulo = new Vector3 (0f, dobrarAgulo, 0f);
